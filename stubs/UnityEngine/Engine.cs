@@ -2,6 +2,7 @@
 // cursor and the log.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using UnityEngine.SceneManagement;
 
@@ -54,7 +55,7 @@ namespace UnityEngine
             {
                 if (gameObject.activeInHierarchy)
                 {
-                    found.AddRange(gameObject.components.FindAll(component => component is T).ConvertAll(component => (T)component));
+                    found.AddRange(gameObject.components.OfType<T>());
                 }
             }
             return found;
@@ -62,7 +63,10 @@ namespace UnityEngine
 
         static void Tell(Component target, string message, object argument)
         {
-            target.gameObject.components.FindAll(component => component is MonoBehaviour).ForEach(behaviour => Send(behaviour, message, argument));
+            foreach (MonoBehaviour behaviour in target.gameObject.components.OfType<MonoBehaviour>().ToArray())
+            {
+                Send(behaviour, message, argument);
+            }
         }
 
         /// <summary>
