@@ -106,7 +106,6 @@ public class CharacterInput : MonoBehaviour
             
             }
         if (rotateState == true){
-            Quaternion rotationCurr = Quaternion.AngleAxis(rotateMagnitude*2*rotationSpeed*Time.deltaTime*vRotationOffset,transform.up);
             // Yaw is twice the pitch rate for the same mouse input.
             transform.RotateAround(transform.position,transform.up,rotateMagnitude*2*rotationSpeed*Time.deltaTime*vRotationOffset);
             };
