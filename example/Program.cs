@@ -1,4 +1,4 @@
-// The start: a console program that does the Unity engine's part through its stand-in. It opens on the main
+// A console program that does the Unity engine's part through its stand-in. It opens on the main
 // menu; the line "start" clicks the Start button, and a line "N H V MX MY B" runs N frames with the axes
 // Horizontal, Vertical, Mouse X and Mouse Y and mouse button 0 held (1) or not (0). After each line it
 // prints what the player would see.

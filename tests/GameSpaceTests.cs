@@ -6,16 +6,16 @@ using UnityEngine.SceneManagement;
 using Xunit;
 
 /// <summary>
-/// One test a job of shared/JOBS.md: each loads GameSpace by the menu's Start and runs frames through
-/// the stand-in's engine, as the example does.
+/// Each test loads GameSpace by the menu's Start and runs frames through the stand-in's engine, as the
+/// example does.
 /// </summary>
-public class JobTests
+public class GameSpaceTests
 {
     readonly StringWriter log = new StringWriter();
     readonly MainState state;
     readonly GameObject character;
 
-    public JobTests()
+    public GameSpaceTests()
     {
         GameSpace.Register();
         SceneManager.LoadScene("MainMenu");
