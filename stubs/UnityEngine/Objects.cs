@@ -105,16 +105,10 @@ namespace UnityEngine
     }
 
     /// <summary>
-    /// There is no sound device here: Play marks the source as playing and logs it.
+    /// There is no sound device here: Play logs that the source plays.
     /// </summary>
     public class AudioSource : Component
     {
-        public bool isPlaying;
-
-        public void Play()
-        {
-            isPlaying = true;
-            Debug.Log(gameObject.name + " plays");
-        }
+        public void Play() => Debug.Log(gameObject.name + " plays");
     }
 }

@@ -9,17 +9,16 @@ namespace UnityEngine
     /// </summary>
     public class Rigidbody : Component
     {
-        public float mass = 1;
         public float drag = 0;
         public Vector3 velocity;
         internal List<Collider> touching = new List<Collider>();
 
         /// <summary>
-        /// Unity's default force mode: the velocity grows by force / mass times the step.
+        /// Unity's default force mode for a mass of 1: the velocity grows by force times the step.
         /// </summary>
         public void AddForce(Vector3 force)
         {
-            velocity += force / mass * Time.deltaTime;
+            velocity += force * Time.deltaTime;
         }
     }
 
